@@ -1,7 +1,11 @@
+using System.Diagnostics;
 using System.Drawing;
 using Microsoft.VisualStudio.DebuggerVisualizers;
 
 using ImageVisualizer.GUI;
+
+[assembly: DebuggerVisualizer(typeof(ImageVisualizer.Visualizer), typeof(VisualizerObjectSource),
+    Target = typeof(Image), Description = "Debug Image Visualizer")]
 
 namespace ImageVisualizer
 {

@@ -1,5 +1,8 @@
 // Stand-in for Visual Studio's assembly Microsoft.VisualStudio.DebuggerVisualizers, which no
-// registry serves: only what src/ uses, so that the visualizer builds off Visual Studio.
+// registry serves: only what src/ and example/ use, so that the visualizer builds and runs off
+// Visual Studio.
+
+using System;
 
 namespace Microsoft.VisualStudio.DebuggerVisualizers
 {
@@ -8,7 +11,7 @@ namespace Microsoft.VisualStudio.DebuggerVisualizers
     /// </summary>
     public abstract class DialogDebuggerVisualizer
     {
-        protected abstract void Show(IDialogVisualizerService windowService, IVisualizerObjectProvider objectProvider);
+        protected internal abstract void Show(IDialogVisualizerService windowService, IVisualizerObjectProvider objectProvider);
     }
 
     public interface IDialogVisualizerService
@@ -21,5 +24,38 @@ namespace Microsoft.VisualStudio.DebuggerVisualizers
     public interface IVisualizerObjectProvider
     {
         object GetObject();
+    }
+
+    /// <summary>
+    /// Named in the DebuggerVisualizer attribute as the debuggee side's source of the object.
+    /// </summary>
+    public class VisualizerObjectSource
+    {
+    }
+
+    /// <summary>
+    /// Runs a visualizer outside the debugger, handing it the given object.
+    /// </summary>
+    public class VisualizerDevelopmentHost : IDialogVisualizerService, IVisualizerObjectProvider
+    {
+        private readonly object _objectToVisualize;
+        private readonly Type _visualizer;
+
+        public VisualizerDevelopmentHost(object objectToVisualize, Type visualizer)
+        {
+            _objectToVisualize = objectToVisualize;
+            _visualizer = visualizer;
+        }
+
+        public void ShowVisualizer()
+        {
+            var visualizer = (DialogDebuggerVisualizer)Activator.CreateInstance(_visualizer);
+            visualizer.Show(this, this);
+        }
+
+        public object GetObject()
+        {
+            return _objectToVisualize;
+        }
     }
 }
