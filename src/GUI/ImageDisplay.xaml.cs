@@ -49,8 +49,8 @@ namespace ImageVisualizer.GUI
         
         private bool IsCtrlPressed()
         {
-            var leftCtrl = Keyboard.GetKeyStates(Key.LeftCtrl) == KeyStates.Down;
-            var rightCtrl = Keyboard.GetKeyStates(Key.RightCtrl) == KeyStates.Down;
+            var leftCtrl = Keyboard.IsKeyDown(Key.LeftCtrl);
+            var rightCtrl = Keyboard.IsKeyDown(Key.RightCtrl);
 
             return leftCtrl || rightCtrl;
         }
