@@ -47,6 +47,14 @@ namespace ImageVisualizer.GUI
             }
         }
         
+        /// <summary>
+        /// Releases the Bitmap that pixel colours are read from; called once the window has closed.
+        /// </summary>
+        internal void DisposeBitmap()
+        {
+            _sourceBmp.Dispose();
+        }
+
         private bool IsCtrlPressed()
         {
             var leftCtrl = Keyboard.IsKeyDown(Key.LeftCtrl);

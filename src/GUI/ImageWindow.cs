@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.Windows;
 
@@ -18,10 +19,11 @@ namespace ImageVisualizer.GUI
         
         /// <summary>
         /// The picture is copied into a new Bitmap, so the display holds its own copy of the
-        /// pixels.
+        /// pixels; the copy is disposed when the window closes.
         /// </summary>
         public ImageWindow(Image sourceImage) : this(new Bitmap(sourceImage))
         {         
+            Closed += ImageWindow_Closed;
         }
 
         public ImageWindow(Bitmap sourceBitmap)
@@ -54,6 +56,11 @@ namespace ImageVisualizer.GUI
         private void ImageWindow_Loaded(object sender, RoutedEventArgs e)
         {
             WindowHelpers.DisableMinimizeBox(this);
+        }
+
+        private void ImageWindow_Closed(object sender, EventArgs e)
+        {
+            _imageDisplay.DisposeBitmap();
         }
     }
 }
