@@ -15,11 +15,11 @@ namespace ImageVisualizer.GUI
     {
         /// <summary>
         /// Zoom starts at 1 (100%) and re-measures layout on change; values outside 0.1 to 16.0 are
-        /// rejected by ZoomChanged.
+        /// rejected by ValidateZoom.
         /// </summary>
         static readonly DependencyProperty ZoomProperty =
             DependencyProperty.Register("Zoom", typeof(double), typeof(ImageDisplay),
-                new FrameworkPropertyMetadata(1d, FrameworkPropertyMetadataOptions.AffectsMeasure), ZoomChanged);
+                new FrameworkPropertyMetadata(1d, FrameworkPropertyMetadataOptions.AffectsMeasure), ValidateZoom);
 
         private Bitmap _sourceBmp = null;
 
@@ -99,7 +99,7 @@ namespace ImageVisualizer.GUI
             PixelInfo.Content = string.Format("({0}x{1}) {2}", mouseX, mouseY, colorValue);
         }
 
-        static private bool ZoomChanged(object value)
+        static private bool ValidateZoom(object value)
         {
             return ZoomConverter.IsZoomValueValid((double)value);
         }
