@@ -70,11 +70,10 @@ namespace ImageVisualizer.GUI
         private void ChangeZoomLevel(bool increaseZoom)
         {
             var delta = increaseZoom ? 0.1 : -0.1;
-            var newZoomV = Zoom + delta;
 
             try
             {
-                Zoom = newZoomV;
+                Zoom += delta;
             }
             catch (ArgumentException)
             {
@@ -91,7 +90,7 @@ namespace ImageVisualizer.GUI
             var color = _sourceBmp.GetPixel(posX, posY);
             var htmlCol = System.Drawing.ColorTranslator.ToHtml(color);
 
-            UpdateInfoLabel((int)mousePos.X, (int)mousePos.Y, htmlCol);
+            UpdateInfoLabel(posX, posY, htmlCol);
         }
 
         private void UpdateInfoLabel(int mouseX, int mouseY, string colorValue)

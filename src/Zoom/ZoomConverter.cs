@@ -28,9 +28,8 @@ namespace ImageVisualizer.Zoom
             // that isn't a number makes double.Parse throw.
             strValue = strValue.TrimEnd('%');
             var numeric = double.Parse(strValue);
-            var percentDe = numeric / PercentDenominator;
 
-            return percentDe;
+            return numeric / PercentDenominator;
         }
 
         /// <summary>
